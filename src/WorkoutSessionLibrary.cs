@@ -164,11 +164,9 @@ public class WorkoutSessionLibrary
 	
 	public WorkoutSession stockYogaSession()
 	{
-		// The easy session is set to an empty WorkoutSession here and never filled by init, so
-		// callers get a session with no exercises.
+		// init builds the easy session along with the custom sessions.
 		if (initialized_ == false)
 		{
-			stockYogaEasySession_ = new WorkoutSession();
 			init();
 		}
 		
@@ -203,23 +201,22 @@ public class WorkoutSessionLibrary
 			
 			for (int j = 0; j < session.exercises[i].steps.Count; j++)
 			{
-				// At most one key per step type may be written; a second inhale step in the same
-				// exercise makes Hashtable.Add throw on the duplicate key.
+				// One ratio is kept per step type; a later step of the same type overwrites it.
 				if (session.exercises[i].steps[j] is InhaleActivity)
 				{
-					exercise.Add("inhale", session.exercises[i].steps[j].ratio);
+					exercise["inhale"] = session.exercises[i].steps[j].ratio;
 				}
 				if (session.exercises[i].steps[j] is InhaleRetainActivity)
 				{
-					exercise.Add("inhaleretain", session.exercises[i].steps[j].ratio);
+					exercise["inhaleretain"] = session.exercises[i].steps[j].ratio;
 				}
 				if (session.exercises[i].steps[j] is ExhaleActivity)
 				{
-					exercise.Add("exhale", session.exercises[i].steps[j].ratio);
+					exercise["exhale"] = session.exercises[i].steps[j].ratio;
 				}
 				if (session.exercises[i].steps[j] is ExhaleRetainActivity)
 				{
-					exercise.Add("exhaleretain", session.exercises[i].steps[j].ratio);
+					exercise["exhaleretain"] = session.exercises[i].steps[j].ratio;
 				}
 			}
 			
@@ -291,10 +288,12 @@ public class WorkoutSessionLibrary
 	}
 	
 	// initialize.
-	// loads the custom sessions.
+	// loads the custom sessions and builds the stock sessions.
 	private void init()
 	{
 		initCustomSessions();
+		initStockSessions();
+		stockYogaEasySession_ = createStockYogaEasySession();
 		// Set only after the custom sessions load, so a failed parse leaves the library
 		// uninitialized and the next call tries again.
 		initialized_ = true;
@@ -325,19 +324,19 @@ public class WorkoutSessionLibrary
 					if (customSessions_[i].exercises[j].steps[k] is InhaleActivity)
 					{
 						// Only the ratios are saved; durations come back on load as ratio × 1.25.
-						exercise.Add("inhale", customSessions_[i].exercises[j].steps[k].ratio);
+						exercise["inhale"] = customSessions_[i].exercises[j].steps[k].ratio;
 					}
 					if (customSessions_[i].exercises[j].steps[k] is InhaleRetainActivity)
 					{
-						exercise.Add("inhaleretain", customSessions_[i].exercises[j].steps[k].ratio);
+						exercise["inhaleretain"] = customSessions_[i].exercises[j].steps[k].ratio;
 					}
 					if (customSessions_[i].exercises[j].steps[k] is ExhaleActivity)
 					{
-						exercise.Add("exhale", customSessions_[i].exercises[j].steps[k].ratio);
+						exercise["exhale"] = customSessions_[i].exercises[j].steps[k].ratio;
 					}
 					if (customSessions_[i].exercises[j].steps[k] is ExhaleRetainActivity)
 					{
-						exercise.Add("exhaleretain", customSessions_[i].exercises[j].steps[k].ratio);
+						exercise["exhaleretain"] = customSessions_[i].exercises[j].steps[k].ratio;
 					}
 				}
 				
@@ -484,8 +483,6 @@ public class WorkoutSessionLibrary
 	//build our stock breathing pattern sessions
     public void initStockSessions()
     {
-		// Not called by init; these lists stay null until this method is invoked, and the stock
-		// list accessors return null before then.
 		stockBeginnerSessions_ = new List<WorkoutSession>();
 		stockIntermediateSessions_ = new List<WorkoutSession>();	
 		stockAdvancedSessions_ = new List<WorkoutSession>();
