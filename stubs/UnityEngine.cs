@@ -60,11 +60,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void BroadcastMessage(string methodName)
-		{
-			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
 		public void BroadcastMessage(string methodName, SendMessageOptions options)
 		{
 			BroadcastMessage(methodName, null, options);
@@ -110,7 +105,6 @@ namespace UnityEngine
 		internal GameObject gameObject_;
 
 		public GameObject gameObject { get { return gameObject_; } }
-		public Transform transform { get { return gameObject_.transform; } }
 
 		public T GetComponent<T>()
 		{
