@@ -256,25 +256,25 @@ public class WorkoutSessionLibrary
 		if (info.ContainsKey("inhale"))
 		{
 			exercise.steps.Add(
-				new InhaleActivity("inhale", 1*(int)info["inhale"], (int)info["inhale"])
+				new InhaleActivity("inhale", 1.25f*(int)info["inhale"], (int)info["inhale"])
 			);
 		}
 		if (info.ContainsKey("inhaleretain"))
 		{
 			exercise.steps.Add(
-				new InhaleRetainActivity("inhale retain", 1*(int)info["inhaleretain"], (int)info["inhaleretain"])
+				new InhaleRetainActivity("inhale retain", 1.25f*(int)info["inhaleretain"], (int)info["inhaleretain"])
 			);
 		}
 		if (info.ContainsKey("exhale"))
 		{
 			exercise.steps.Add(
-				new ExhaleActivity("exhale", 1*(int)info["exhale"], (int)info["exhale"])
+				new ExhaleActivity("exhale", 1.25f*(int)info["exhale"], (int)info["exhale"])
 			);
 		}
 		if (info.ContainsKey("exhaleretain"))
 		{
 			exercise.steps.Add(
-				new ExhaleRetainActivity("exhale retain", 1*(int)info["exhaleretain"], (int)info["exhaleretain"])
+				new ExhaleRetainActivity("exhale retain", 1.25f*(int)info["exhaleretain"], (int)info["exhaleretain"])
 			);
 		}
 

@@ -85,7 +85,8 @@ public class SessionLibraryTests : FreshState
 	{
 		Assert.Equal("Stock Yoga Medium", Assert.Single(library_.customSessions()).name);
 
-		library_.createNewSession("Evening");
+		WorkoutSession created = library_.createNewSession("Evening");
+		Assert.Equal(new[] { "inhale 2.5", "exhale 3.75" }, describe(created.exercises[0]));
 		Assert.Contains("\"Evening\"", PlayerPrefs.GetString("customSessions", string.Empty));
 
 		library_.clearForLogout();
