@@ -380,11 +380,11 @@ public class WorkoutSessionLibrary
 		customSessions_ = new List<WorkoutSession>();
 
 		// create user sessions from json
-		string samples = PlayerPrefs.GetString(
+		string sessionsString = PlayerPrefs.GetString(
 					"customSessions",string.Empty);
 		// With nothing saved, a copy of the stock medium session is shown so the list is never
 		// empty.
-		if (samples.Length == 0)
+		if (sessionsString.Length == 0)
 		{
 			// we need one so we have this one
 			//  so people dont see a blank page
@@ -392,21 +392,21 @@ public class WorkoutSessionLibrary
 		}
 		else
 		{
-			JsonReader reader = new JsonReader(samples);
+			JsonReader reader = new JsonReader(sessionsString);
 			
-			System.Array rating = reader.Deserialize<System.Array>();
+			System.Array sessionsArray = reader.Deserialize<System.Array>();
 			// An empty saved array also gets the medium session as a placeholder.
-			if (rating.Length == 0)
+			if (sessionsArray.Length == 0)
 			{
 				customSessions_.Add(createStockYogaMediumSession());
 			}
 			
-			for (int i=0; i< rating.Length; i++)
+			for (int i=0; i< sessionsArray.Length; i++)
 			{
 				WorkoutSession session = new WorkoutSession(); // session needs the exercises
 				
 				Dictionary<string, object> sessionDictionary = 
-				(Dictionary<string, object>)rating.GetValue(i);
+				(Dictionary<string, object>)sessionsArray.GetValue(i);
 				
 				session.name = sessionDictionary["name"].ToString();
                 // A saved session with no "scratch_name" throws here, so all entries must carry
