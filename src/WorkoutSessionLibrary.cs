@@ -365,14 +365,14 @@ public class WorkoutSessionLibrary
 	
 	public void addExerciseToSession(WorkoutSession sess)
 	{
-		WorkoutSession session_ =
+		WorkoutSession templateSession =
         sessionWithHash(iTween.Hash(
         "name", string.Empty,
         "inhale", 2,
         "exhale", 2));
 		  
 		// A throwaway session is built just to reuse its single 2 : 2 exercise.
-		sess.exercises.Add(session_.exercises[0]);
+		sess.exercises.Add(templateSession.exercises[0]);
 	}
 	
 	public void initCustomSessions()
