@@ -640,7 +640,7 @@ public class WorkoutSessionLibrary
 		
 		// Each pass j emits one round in the order inhale, retain, exhale, sustain, with each
 		// phase's pause after it, until j has passed every count.
-		for(bool b = true; b;) {
+		for(bool morePasses = true; morePasses;) {
 			string index = j.ToString();
 			
 			if (j == 0 && inhalePauses.ContainsKey("p"))
@@ -684,7 +684,7 @@ public class WorkoutSessionLibrary
 			// At least one pass always runs, even when every count is 0.
 			if (j > inhaleCount && j > exhaleCount && j > retainCount && j > sustainCount) 
 			{
-				b = false;
+				morePasses = false;
 			}
 			
 		}
